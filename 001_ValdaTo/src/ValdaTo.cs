@@ -1,0 +1,87 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+namespace ValdaTo;
+
+[TypeLibType(TypeLibTypeFlags.FHidden)]
+[ClassInterface(ClassInterfaceType.None)]
+public sealed class _IMelvonorWSObjectEvents_SinkHelper : _IMelvonorWSObjectEvents
+{
+	public int m_dwCookie;
+
+	internal _IMelvonorWSObjectEvents_SinkHelper()
+	{
+		m_dwCookie = default(int);
+	}
+}
+internal sealed class _IMelvonorWSObjectEvents_EventProvider : _IMelvonorWSObjectEvents_Event, IDisposable
+{
+	private IConnectionPointContainer m_ConnectionPointContainer;
+
+	private ArrayList m_aEventSinkHelpers;
+
+	private IConnectionPoint m_ConnectionPoint;
+
+	private void Init()
+	{
+		IConnectionPoint ppCP = null;
+		// FindConnectionPoint looks up the connection point by this interface ID, so these bytes
+		// must match the event interface the component exposes.
+		Guid riid = new Guid(new byte[16]
+		{
+			24, 227, 205, 53, 68, 60, 180, 73, 180, 171,
+			249, 38, 217, 97, 55, 92
+		});
+		m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
+		m_ConnectionPoint = (IConnectionPoint)ppCP;
+		// The sink list is created only here, so it stays null until Init runs.
+		m_aEventSinkHelpers = new ArrayList();
+	}
+
+	public _IMelvonorWSObjectEvents_EventProvider(object pContainer)
+	{
+		// Throws InvalidCastException if the object does not implement IConnectionPointContainer.
+		m_ConnectionPointContainer = (IConnectionPointContainer)pContainer;
+	}
+
+	public void Dispose()
+	{
+		GC.SuppressFinalize(this);
+	}
+}
+[Guid("BB246119-5EB4-4660-9100-D8F7F2E06D8B")]
+[TypeLibType(TypeLibTypeFlags.FCanCreate)]
+[ClassInterface(ClassInterfaceType.None)]
+[ComSourceInterfaces("ValdaTo._IMelvonorWSObjectEvents\0\0")]
+[ComImport]
+public class MelvonorWSObjectClass : IMelvonorWSObject, MelvonorWSObject, _IMelvonorWSObjectEvents_Event
+{
+	/// <summary>
+	/// With [In], changes the component makes to the array are not copied back.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.InternalCall)]
+	[DispId(1)]
+	public virtual extern void SetParams([In] object[] pvParams);
+
+	/// <summary>
+	/// UnmanagedType.Struct returns the value as a VARIANT, so callers must check its runtime type.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.InternalCall)]
+	[DispId(2)]
+	public virtual extern void GetParams([MarshalAs(UnmanagedType.Struct)] out object pvParams);
+}
+[Guid("5F9A1D4A-1A7C-4A70-AA27-AE77CE300810")]
+[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
+[ComImport]
+public interface IMelvonorWSObject
+{
+	[MethodImpl(MethodImplOptions.InternalCall)]
+	[DispId(1)]
+	void SetParams([In] object[] pvParams);
+
+	[MethodImpl(MethodImplOptions.InternalCall)]
+	[DispId(2)]
+	void GetParams([MarshalAs(UnmanagedType.Struct)] out object pvParams);
+}
