@@ -71,6 +71,20 @@ public class MelvonorWSObjectClass : IMelvonorWSObject, MelvonorWSObject, _IMelv
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	[DispId(2)]
 	public virtual extern void GetParams([MarshalAs(UnmanagedType.Struct)] out object pvParams);
+
+	[DispId(3)]
+	public virtual extern string bstrIPAddress
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+	}
+
+	[DispId(4)]
+	public virtual extern string bstrPort
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+	}
 }
 [Guid("5F9A1D4A-1A7C-4A70-AA27-AE77CE300810")]
 [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
@@ -84,4 +98,36 @@ public interface IMelvonorWSObject
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	[DispId(2)]
 	void GetParams([MarshalAs(UnmanagedType.Struct)] out object pvParams);
+
+	[DispId(3)]
+	string bstrIPAddress
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+	}
+
+	[DispId(4)]
+	string bstrPort
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+	}
+}
+[Guid("5F9A1D4A-1A7C-4A70-AA27-AE77CE300810")]
+[CoClass(typeof(MelvonorWSObjectClass))]
+[ComImport]
+public interface MelvonorWSObject : IMelvonorWSObject, _IMelvonorWSObjectEvents_Event
+{
+}
+[Guid("35CDE318-3C44-49B4-B4AB-F926D961375C")]
+[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+[TypeLibType(TypeLibTypeFlags.FDispatchable)]
+[ComImport]
+public interface _IMelvonorWSObjectEvents
+{
+}
+[TypeLibType(TypeLibTypeFlags.FHidden)]
+[ComEventInterface(typeof(_IMelvonorWSObjectEvents), typeof(_IMelvonorWSObjectEvents_EventProvider))]
+public interface _IMelvonorWSObjectEvents_Event
+{
 }
