@@ -52,7 +52,11 @@ namespace Melvonor.WebService
 
         public void Stop()
         {
-            if (host.State != CommunicationState.Closed)
+            if (host.State == CommunicationState.Faulted)
+            {
+                host.Abort();
+            }
+            else if (host.State != CommunicationState.Closed)
             {
                 host.Close();
             }
