@@ -26,13 +26,8 @@ internal sealed class _IMelvonorWSObjectEvents_EventProvider : _IMelvonorWSObjec
 
 	private void Init()
 	{
-		// FindConnectionPoint looks up the connection point by this interface ID, so these bytes
-		// must match the event interface the component exposes.
-		Guid riid = new Guid(new byte[16]
-		{
-			24, 227, 205, 53, 68, 60, 180, 73, 180, 171,
-			249, 38, 217, 97, 55, 92
-		});
+		// FindConnectionPoint looks up the connection point by the event interface's ID.
+		Guid riid = typeof(_IMelvonorWSObjectEvents).GUID;
 		m_ConnectionPointContainer.FindConnectionPoint(ref riid, out m_ConnectionPoint);
 		// The sink list is created only here, so it stays null until Init runs.
 		m_aEventSinkHelpers = new ArrayList();
