@@ -13,7 +13,7 @@ public sealed class _IMelvonorWSObjectEvents_SinkHelper : _IMelvonorWSObjectEven
 
 	internal _IMelvonorWSObjectEvents_SinkHelper()
 	{
-		m_dwCookie = default(int);
+		m_dwCookie = 0;
 	}
 }
 internal sealed class _IMelvonorWSObjectEvents_EventProvider : _IMelvonorWSObjectEvents_Event, IDisposable
